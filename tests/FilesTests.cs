@@ -3,19 +3,8 @@ using NUnit.Framework;
 
 namespace FSManager.Tests
 {
-    public class FilesTests : TempFolder
+    public class FilesTests : TreeFolder
     {
-        string a, jpg, c, png;
-
-        [SetUp]
-        public void MakeTree()
-        {
-            a = Make("a.txt", "aa");
-            jpg = Make("B.JPG", "bbb");
-            c = Make(Path.Combine("sub", "c.txt"), "c");
-            png = Make(Path.Combine("sub", "d.png"), "dddd");
-        }
-
         [Test]
         public void ListFilesWithPath()
         {

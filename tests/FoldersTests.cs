@@ -3,20 +3,8 @@ using NUnit.Framework;
 
 namespace FSManager.Tests
 {
-    public class FoldersTests : TempFolder
+    public class FoldersTests : TreeFolder
     {
-        string a, jpg, c, png, sub;
-
-        [SetUp]
-        public void MakeTree()
-        {
-            a = Make("a.txt", "aa");
-            jpg = Make("B.JPG", "bbb");
-            c = Make(Path.Combine("sub", "c.txt"), "c");
-            png = Make(Path.Combine("sub", "d.png"), "dddd");
-            sub = Path.GetDirectoryName(c);
-        }
-
         [Test]
         public void FolderSize()
         {

@@ -29,4 +29,22 @@ namespace FSManager.Tests
             return path;
         }
     }
+
+    /// <summary>
+    /// Gives each test two files in the folder and two in its subfolder "sub"
+    /// </summary>
+    public abstract class TreeFolder : TempFolder
+    {
+        protected string a, jpg, c, png, sub;
+
+        [SetUp]
+        public void MakeTree()
+        {
+            a = Make("a.txt", "aa");
+            jpg = Make("B.JPG", "bbb");
+            c = Make(Path.Combine("sub", "c.txt"), "c");
+            png = Make(Path.Combine("sub", "d.png"), "dddd");
+            sub = Path.GetDirectoryName(c);
+        }
+    }
 }
