@@ -192,14 +192,13 @@ namespace FSManager
             // Matching uses string.Contains on the whole filter text, so an extension matches when
             // it appears anywhere in it: with filter ".jpg.png", ".jp" and ".pn" also match, and
             // files with no extension give "" and match any filter.
-            var supportedExtensions = fileFilter;
             var files = new System.Collections.Generic.List<string>();
             var filelist = subFolders
                 ? Directory.GetFiles(path, "*.*", SearchOption.AllDirectories)
                 : Directory.GetFiles(path);
             // Extensions are lowercased before matching, so the filter must be written in lower
             // case to match files such as "A.JPG".
-            foreach (var file in filelist.Where(s => supportedExtensions.Contains(Path.GetExtension(s).ToLower())))
+            foreach (var file in filelist.Where(s => fileFilter.Contains(Path.GetExtension(s).ToLower())))
             {
                 files.Add(file);
             }
@@ -232,23 +231,16 @@ namespace FSManager
         {
             // This overload always searches subfolders, and names from different folders can
             // repeat in the result.
-            var supportedExtensions = filter;
-            var files = new System.Collections.Generic.List<string>();
             var filelist = Directory.GetFiles(path, "*.*", SearchOption.AllDirectories)
-                                .Where(s => supportedExtensions.Contains(Path.GetExtension(s).ToLower()));
-            foreach (var file in filelist)
-            {
-                files.Add(file);
-            }
+                                .Where(s => filter.Contains(Path.GetExtension(s).ToLower()));
 
             var names = new System.Collections.Generic.List<string>();
             // Only the file name is kept, so the folder each match came from is lost.
-            foreach (var file in files)
+            foreach (var file in filelist)
             {
                 names.Add(Path.GetFileName(file));
             }
-            string[] result = names.ToArray();
-            return result;
+            return names.ToArray();
         }
         #endregion
 

@@ -71,12 +71,11 @@ namespace FSManager
         /// <param name="filter">The desired filetypes</param>
         public static void DeleteFilesInFolder(string path, string filter)
         {
-            var supportedExtensions = filter;
             // This overload searches all subfolders, not just the top folder, and deletes every
             // file whose extension appears in the filter text, using the same Contains matching as
             // Files.
             var filelist = Directory.GetFiles(path, "*.*", SearchOption.AllDirectories)
-                                .Where(s => supportedExtensions.Contains(Path.GetExtension(s).ToLower()));
+                                .Where(s => filter.Contains(Path.GetExtension(s).ToLower()));
             foreach (var file in filelist)
             {
                 File.Delete(file);
