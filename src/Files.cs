@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace FSManager
@@ -189,16 +190,16 @@ namespace FSManager
         /// <returns>The paths of all matching files in the Folder</returns>
         public static string[] GetFilesWithPathInFolder(string path, string fileFilter, bool subFolders)
         {
-            // Matching uses string.Contains on the whole filter text, so an extension matches when
-            // it appears anywhere in it: with filter ".jpg.png", ".jp" and ".pn" also match, and
-            // files with no extension give "" and match any filter.
+            // An extension matches when it appears whole in the filter text, as in ".jpg.png";
+            // files with no extension match no filter.
             var files = new System.Collections.Generic.List<string>();
             var filelist = subFolders
                 ? Directory.GetFiles(path, "*.*", SearchOption.AllDirectories)
                 : Directory.GetFiles(path);
             // Extensions are lowercased before matching, so the filter must be written in lower
             // case to match files such as "A.JPG".
-            foreach (var file in filelist.Where(s => fileFilter.Contains(Path.GetExtension(s).ToLower())))
+            foreach (var file in filelist.Where(s => Path.GetExtension(s) != ""
+                && Regex.IsMatch(fileFilter, Regex.Escape(Path.GetExtension(s).ToLower()) + @"(?!\w)")))
             {
                 files.Add(file);
             }
@@ -232,7 +233,8 @@ namespace FSManager
             // This overload always searches subfolders, and names from different folders can
             // repeat in the result.
             var filelist = Directory.GetFiles(path, "*.*", SearchOption.AllDirectories)
-                                .Where(s => filter.Contains(Path.GetExtension(s).ToLower()));
+                                .Where(s => Path.GetExtension(s) != ""
+                                    && Regex.IsMatch(filter, Regex.Escape(Path.GetExtension(s).ToLower()) + @"(?!\w)"));
 
             var names = new System.Collections.Generic.List<string>();
             // Only the file name is kept, so the folder each match came from is lost.

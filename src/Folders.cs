@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace FSManager
@@ -72,10 +73,10 @@ namespace FSManager
         public static void DeleteFilesInFolder(string path, string filter)
         {
             // This overload searches all subfolders, not just the top folder, and deletes every
-            // file whose extension appears in the filter text, using the same Contains matching as
-            // Files.
+            // file whose extension appears whole in the filter text, matched as in Files.
             var filelist = Directory.GetFiles(path, "*.*", SearchOption.AllDirectories)
-                                .Where(s => filter.Contains(Path.GetExtension(s).ToLower()));
+                                .Where(s => Path.GetExtension(s) != ""
+                                    && Regex.IsMatch(filter, Regex.Escape(Path.GetExtension(s).ToLower()) + @"(?!\w)"));
             foreach (var file in filelist)
             {
                 File.Delete(file);

@@ -18,6 +18,8 @@ namespace FSManager.Tests
         [Test]
         public void ExtensionFilterLowercasesTheFilesExtension()
         {
+            Make("noext", "e");
+            Make("f.jp", "f");
             Assert.That(Files.GetFilesWithPathInFolder(dir, ".jpg", false), Is.EquivalentTo(new[] { jpg }));
             Assert.That(Files.GetFilesWithPathInFolder(dir, ".jpg.png", true), Is.EquivalentTo(new[] { jpg, png }));
         }
@@ -26,6 +28,8 @@ namespace FSManager.Tests
         public void ListFileNames()
         {
             Assert.That(Files.GetFileNamesInFolder(dir), Is.EquivalentTo(new[] { "a.txt", "B.JPG" }));
+            Make("noext", "e");
+            Make("f.tx", "f");
             Assert.That(Files.GetFileNamesInFolder(dir, ".txt"), Is.EquivalentTo(new[] { "a.txt", "c.txt" }));
         }
 

@@ -22,8 +22,9 @@ namespace FSManager.Tests
         [Test]
         public void DeleteMatchingFilesInAllSubfolders()
         {
+            string noext = Make("noext", "e"), tx = Make("f.tx", "f");
             Folders.DeleteFilesInFolder(dir, ".txt");
-            Assert.That(Directory.GetFiles(dir, "*", SearchOption.AllDirectories), Is.EquivalentTo(new[] { jpg, png }));
+            Assert.That(Directory.GetFiles(dir, "*", SearchOption.AllDirectories), Is.EquivalentTo(new[] { jpg, png, noext, tx }));
         }
 
         [Test]
