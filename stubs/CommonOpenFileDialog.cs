@@ -15,10 +15,11 @@ namespace Microsoft.WindowsAPICodePack.Dialogs
 
         public CommonFileDialogResult ShowDialog()
         {
-            // Only folder picking is called, so the picker is always the folder browser.
+            // Only folder picking is called, so the picker is always the folder browser. Its OK
+            // with no folder chosen gives an empty path, which counts as Cancel.
             using (var browser = new FolderBrowserDialog())
             {
-                if (browser.ShowDialog() != DialogResult.OK) { return CommonFileDialogResult.Cancel; }
+                if (browser.ShowDialog() != DialogResult.OK || browser.SelectedPath == "") { return CommonFileDialogResult.Cancel; }
                 FileName = browser.SelectedPath;
                 return CommonFileDialogResult.Ok;
             }
