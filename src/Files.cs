@@ -198,8 +198,7 @@ namespace FSManager
                 : Directory.GetFiles(path);
             // Extensions are lowercased before matching, so the filter must be written in lower
             // case to match files such as "A.JPG".
-            foreach (var file in filelist.Where(s => Path.GetExtension(s) != ""
-                && Regex.IsMatch(fileFilter, Regex.Escape(Path.GetExtension(s).ToLower()) + @"(?!\w)")))
+            foreach (var file in filelist.Where(s => HasExtensionIn(s, fileFilter)))
             {
                 files.Add(file);
             }
@@ -233,8 +232,7 @@ namespace FSManager
             // This overload always searches subfolders, and names from different folders can
             // repeat in the result.
             var filelist = Directory.GetFiles(path, "*.*", SearchOption.AllDirectories)
-                                .Where(s => Path.GetExtension(s) != ""
-                                    && Regex.IsMatch(filter, Regex.Escape(Path.GetExtension(s).ToLower()) + @"(?!\w)"));
+                                .Where(s => HasExtensionIn(s, filter));
 
             var names = new System.Collections.Generic.List<string>();
             // Only the file name is kept, so the folder each match came from is lost.
@@ -243,6 +241,18 @@ namespace FSManager
                 names.Add(Path.GetFileName(file));
             }
             return names.ToArray();
+        }
+
+        /// <summary>
+        /// Tells if a file's lowercased extension appears whole in the filter text, as in ".jpg.png"
+        /// </summary>
+        /// <param name="file">The file path</param>
+        /// <param name="filter">The desired filetypes</param>
+        /// <returns>True if the file has an extension and it is in the filter</returns>
+        internal static bool HasExtensionIn(string file, string filter)
+        {
+            string extension = Path.GetExtension(file).ToLower();
+            return extension != "" && Regex.IsMatch(filter, Regex.Escape(extension) + @"(?!\w)");
         }
         #endregion
 

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Microsoft.WindowsAPICodePack.Dialogs;
 
 namespace FSManager
@@ -75,8 +74,7 @@ namespace FSManager
             // This overload searches all subfolders, not just the top folder, and deletes every
             // file whose extension appears whole in the filter text, matched as in Files.
             var filelist = Directory.GetFiles(path, "*.*", SearchOption.AllDirectories)
-                                .Where(s => Path.GetExtension(s) != ""
-                                    && Regex.IsMatch(filter, Regex.Escape(Path.GetExtension(s).ToLower()) + @"(?!\w)"));
+                                .Where(s => Files.HasExtensionIn(s, filter));
             foreach (var file in filelist)
             {
                 File.Delete(file);
